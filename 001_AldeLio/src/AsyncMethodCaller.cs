@@ -1,0 +1,9 @@
+using System; 
+
+namespace AldeLio
+{
+    /// <summary>
+    ///  Delegate method for calling asynchronous method.
+    /// </summary>
+    public delegate bool AsyncMethodCaller();
+}
