@@ -57,5 +57,32 @@ namespace IxteVia
         public static readonly string UpdateAlertMessage = TamperGuard.y(1907998520);
 
         public static readonly string UpdateAlertDialogTitle = TamperGuard.y(1907998545);
+
+        /// <summary>
+        /// Type names that WinBoxCommon.InitializeObject sets to an empty string.
+        /// </summary>
+        public static readonly string StringDataType = "String";
+
+        public static readonly string StringArrayDataType = "String[]";
+
+        /// <summary>
+        /// Boolean forms that WinBoxCommon reads and writes.
+        /// </summary>
+        public static readonly string BooleanInDigitTrue = "1";
+
+        public static readonly string BooleanInDigitFalse = "0";
+
+        public static readonly string BooleanForTrue = "True";
+
+        public static readonly string BooleanForFalse = "False";
+
+        /// <summary>
+        /// Catalogue data files, relative to the application base directory.
+        /// </summary>
+        public static readonly string menuPath = "Resources/XML/Hierarchy.99_99.xml";
+
+        public static readonly string productPath = "Resources/XML/Products.xml";
+
+        public static readonly string searchPath = "Resources/XML/Search.xml";
     }
 }
