@@ -18,6 +18,12 @@ namespace Calranex.Tests
             get { return Domains.Local; }
         }
 
+        /// <summary>The settings of Internet.config: ServerMode Internet, DataSource Local.</summary>
+        public static Sandbox Internet
+        {
+            get { return Domains.Internet; }
+        }
+
         private static Sandbox Create(string configurationFile)
         {
             var setup = new AppDomainSetup
@@ -45,6 +51,17 @@ namespace Calranex.Tests
         private static class Domains
         {
             internal static readonly Sandbox Local = Create("Calranex.Tests.dll.config");
+
+            internal static readonly Sandbox Internet = Create("Internet.config");
+
+            /// <summary>
+            /// Under Mono, the WCF client section of Internet.config is found only when its domain
+            /// is the first to use System.ServiceModel, so it does so before any test runs.
+            /// </summary>
+            static Domains()
+            {
+                Internet.Run(() => IxteVia.WcfProxyClient.Proxy != null);
+            }
         }
     }
 }
