@@ -33,5 +33,18 @@ namespace Calranex.Tests
             Assert.Equal(string.Empty, result[2]);
             Assert.Equal(3, XElement.Parse(result[3]).Elements().Count());
         }
+
+        [Fact]
+        public void UnreachableDatabaseGivesNoDataInsteadOfAnError()
+        {
+            string[] result = Sandbox.Database.Run(() =>
+            {
+                var service = new DataAccessService();
+                return new[] { service.GetMenuHierarchy(), service.GetProductDetials("101"), service.GetSearchDetails() };
+            });
+
+            // SqlUtility logs the failure and returns null; search data has no database branch.
+            Assert.Equal(new string[] { null, null, string.Empty }, result);
+        }
     }
 }

@@ -24,6 +24,12 @@ namespace Calranex.Tests
             get { return Domains.Internet; }
         }
 
+        /// <summary>The settings of Database.config: ServerMode Local, DataSource Database.</summary>
+        public static Sandbox Database
+        {
+            get { return Domains.Database; }
+        }
+
         private static Sandbox Create(string configurationFile)
         {
             var setup = new AppDomainSetup
@@ -53,6 +59,8 @@ namespace Calranex.Tests
             internal static readonly Sandbox Local = Create("Calranex.Tests.dll.config");
 
             internal static readonly Sandbox Internet = Create("Internet.config");
+
+            internal static readonly Sandbox Database = Create("Database.config");
 
             /// <summary>
             /// Under Mono, the WCF client section of Internet.config is found only when its domain
