@@ -30,15 +30,6 @@
     #region PreviousInstanceblocker
     public sealed partial class SingleInstanceGuard
     {
-        #region Members
-
-        /// <summary>
-        /// Listens on the pipe for later copies.
-        /// </summary>
-        private Thread Listener;
-
-        #endregion
-
         /// <summary>
         /// Tells whether this copy created the mutex, so no other copy is running.
         /// </summary>
@@ -53,8 +44,7 @@
         public void EnableRaisingEvents()
         {
             RegisterForNewInstanceEvents = true;
-            Listener = new Thread(Listen) { IsBackground = true };
-            Listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
         }
 
         /// <summary>
