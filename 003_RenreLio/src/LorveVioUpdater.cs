@@ -120,7 +120,8 @@ namespace RenreLio
 
         private void bgUpdater_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            bool result = (bool)e.Result;
+            // Result can't be read when DoWork threw; that counts as a failed update.
+            bool result = e.Error == null && (bool)e.Result;
             if (result)
             { 
                 UpdateClientVersionXMLFileContent();
@@ -149,9 +150,9 @@ namespace RenreLio
             {
               
                 Logging.WriteToLog(LogType.INFO, "update method called root directory is " + WinBoxCommon.RootDirectory);
-                // load client version xml file
+                // load client version xml file; a missing file is generated below like one with an empty TimeStamp
                 string clientVersionXMLPath = WinBoxCommon.RootDirectory + Constants.ClientVersionXmlFile;
-                XElement clientVersionAssembliesXml = XElement.Load(clientVersionXMLPath);
+                XElement clientVersionAssembliesXml = File.Exists(clientVersionXMLPath) ? XElement.Load(clientVersionXMLPath) : null;
                 string timeStamp = XMLUtilities.GetAttributeValue(clientVersionAssembliesXml, Constants.TimeStamp);
                 if (string.IsNullOrEmpty(timeStamp)  )
                 {
@@ -207,11 +208,11 @@ namespace RenreLio
                                 }
                             }
 
-                            string serverLastWriteTimeUtc = string.Empty;
+                            // read even when the server has a version, since a client entry without one compares times
+                            string serverLastWriteTimeUtc = XMLUtilities.GetAttributeValue(serverElement, Constants.LastWriteTimeUtc);
                             string serverFileVersion = XMLUtilities.GetAttributeValue(serverElement, Constants.FileVersion);
                             if (string.IsNullOrEmpty(serverFileVersion))
                             {
-                                serverLastWriteTimeUtc = XMLUtilities.GetAttributeValue(serverElement, Constants.LastWriteTimeUtc);
                                 fileFolder = true;  // true - folder ,  false - file
                             }
                            

@@ -196,6 +196,8 @@ namespace RenreLio
             catch (Exception ex)
             {
                 Logging.WriteToLog(LogType.ERROR, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message);
+                // A rollback that did not copy every file must not pass for a finished one.
+                throw;
             }
         }
 
@@ -281,9 +283,8 @@ namespace RenreLio
             catch (Exception ex)
             {
                 Logging.WriteToLog(LogType.ERROR, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message);
-                // Unlike the other file helpers, this one rethrows after logging so the caller can
-                // stop the update when no backup exists. Rethrowing with "throw ex" resets the
-                // stack trace.
+                // Like MoveFiles, this one rethrows after logging so the caller can stop the update
+                // when no backup exists. Rethrowing with "throw ex" resets the stack trace.
                 throw ex;
             }
         }        
