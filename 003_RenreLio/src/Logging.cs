@@ -9,7 +9,8 @@ namespace RenreLio
         DEBUG,
         NOTIFICATION,
         ERROR,
-        DISABLED = -1
+        // Ranks above every type that is written, so the DISABLED setting lets no message through.
+        DISABLED = int.MaxValue
     };
 
     static class Logging
@@ -50,6 +51,9 @@ namespace RenreLio
 
                 if ((LogType)Enum.Parse(typeof(LogType), logType.ToString(), true) >= (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true))
                 {
+                    if (!Directory.Exists(logsPath))
+                        Directory.CreateDirectory(logsPath);
+
                     using (StreamWriter sw = File.AppendText(logsPath + logFile))
                     {
                         sw.WriteLine();

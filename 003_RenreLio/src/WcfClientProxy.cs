@@ -8,14 +8,22 @@ namespace RenreLio
         #region Static Properties
 
         /// <summary>
-        /// One client instance is created when the type is first used and shared by every call for
-        /// the life of the process.
+        /// One client instance is created when the type is first used and shared by every call; a
+        /// client that a failed call has faulted is replaced on the next use.
         /// </summary>
         private static CalranexCentralWcfProxy.CalranexCentralServiceClient _proxy = new CalranexCentralWcfProxy.CalranexCentralServiceClient();
 
         internal static CalranexCentralWcfProxy.CalranexCentralServiceClient Proxy
         {
-            get { return WcfClientProxy._proxy; }
+            get
+            {
+                if (WcfClientProxy._proxy.State == System.ServiceModel.CommunicationState.Faulted)
+                {
+                    WcfClientProxy._proxy.Abort();
+                    WcfClientProxy._proxy = new CalranexCentralWcfProxy.CalranexCentralServiceClient();
+                }
+                return WcfClientProxy._proxy;
+            }
         }
         #endregion
 
@@ -28,7 +36,7 @@ namespace RenreLio
             XElement serverVersionElement = null;
             try
             {
-                String serverVersionXML = _proxy.GetServerVersionXml();
+                String serverVersionXML = Proxy.GetServerVersionXml();
                 if (!String.IsNullOrEmpty(serverVersionXML))
                 {
                     serverVersionElement = XElement.Parse(serverVersionXML);

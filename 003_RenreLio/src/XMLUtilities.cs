@@ -394,11 +394,10 @@ namespace RenreLio
         {
             try
             {
-                // Every "&" is escaped, including ones already written as entities; for example
-                // "&amp;" becomes "&amp;amp;".
+                // A bare "&" is escaped; one that already starts an entity, such as "&amp;", is kept.
                 if (!String.IsNullOrEmpty(parsingString) && parsingString.Contains("&"))
                 {
-                    return XElement.Parse(parsingString.Replace("&", "&amp;"));
+                    return XElement.Parse(System.Text.RegularExpressions.Regex.Replace(parsingString, "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;"));
                 }
                 else if (!String.IsNullOrEmpty(parsingString))
                 {

@@ -38,5 +38,13 @@ namespace Calranex.Tests
             Assert.Equal("updated", result[2]);
             Assert.Equal(copiedFiles.OrderBy(f => f), restoredFiles.OrderBy(f => f));
         }
+
+        [Fact]
+        public void ParsedXElementEscapesABareAmpersandAndKeepsEntities()
+        {
+            string value = Sandbox.Local.Run(() => RenreLio.XMLUtilities.GetParsedXElement("<a>x &amp; y &lt; z & w</a>").Value);
+
+            Assert.Equal("x & y < z & w", value);
+        }
     }
 }
