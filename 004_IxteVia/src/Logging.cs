@@ -84,8 +84,12 @@ namespace IxteVia
                     return;
                 }
 
-                // This overload does not create the log folder, so it only writes once that folder
-                // exists.
+                // File.AppendText does not create folders.
+                if (!Directory.Exists(logFolderPath))
+                {
+                    Directory.CreateDirectory(logFolderPath);
+                }
+
                 using (var sw = File.AppendText(logFolderPath + logFile))
                 {
                     // A blank line separates entries appended to the same daily file.

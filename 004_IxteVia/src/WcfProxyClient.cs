@@ -34,8 +34,14 @@ namespace IxteVia
         {
             get
             {
-                // This single client is created once by the static initializer and shared by every
-                // caller.
+                // This single client is created by the static initializer and shared by every
+                // caller; one that a failed call has faulted is replaced.
+                if (proxy.State == System.ServiceModel.CommunicationState.Faulted)
+                {
+                    proxy.Abort();
+                    proxy = new CalranexCentralServiceClient();
+                }
+
                 return proxy;
             }
         }
@@ -57,7 +63,7 @@ namespace IxteVia
             try
             {
                 // Get result in xml format.
-                string sResult = proxy.GetServerVersionXml();
+                string sResult = Proxy.GetServerVersionXml();
 
                 // Convert to xml elements.
                 if (!string.IsNullOrEmpty(sResult))

@@ -347,18 +347,20 @@ namespace IxteVia
                             FileInfo fi = new FileInfo(filename);
                             string destFile = backupFolderName + @"\" + fi.Name;
 
-                            FileStream dataSource = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read);
-
-                            if (dataSource != null)
+                            using (FileStream dataSource = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
                             {
-                                FileStream fileStreumDestination = new FileStream(destFile, FileMode.Create);
+                                if (dataSource != null)
+                                {
+                                    using (FileStream fileStreumDestination = new FileStream(destFile, FileMode.Create))
+                                    {
+                                        dataSource.CopyTo(fileStreumDestination);
+                                        fileStreumDestination.Flush();
+                                        dataSource.Close();
+                                        fileStreumDestination.Close();
+                                    }
 
-                                dataSource.CopyTo(fileStreumDestination);
-                                fileStreumDestination.Flush();
-                                dataSource.Close();
-                                fileStreumDestination.Close();
-
-                                Logging.WriteToLog(LogType.INFO, fi.Name + " file data copied");
+                                    Logging.WriteToLog(LogType.INFO, fi.Name + " file data copied");
+                                }
                             }
                         }
                     }
@@ -391,12 +393,14 @@ namespace IxteVia
                 {
                     // FileMode.Create truncates an existing file, and the destination folder must
                     // already exist.
-                    FileStream target = new FileStream(destinationPath, FileMode.Create);
-                    fileStream.CopyTo(target);
-                    target.Flush();
-                    // The caller's stream is closed once the copy succeeds.
-                    fileStream.Close();
-                    target.Close();
+                    using (FileStream target = new FileStream(destinationPath, FileMode.Create))
+                    {
+                        fileStream.CopyTo(target);
+                        target.Flush();
+                        // The caller's stream is closed once the copy succeeds.
+                        fileStream.Close();
+                        target.Close();
+                    }
 
                     fileUpdationSuccess = true;
 
@@ -437,25 +441,27 @@ namespace IxteVia
                     // one.
                     string destFile = destinationPath + fi.Name;
 
-                    FileStream dataSource = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read);
-
-                    if (dataSource != null)
+                    using (FileStream dataSource = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
                     {
-                        FileStream fileStreumDestination = new FileStream(destFile, FileMode.Create);
-
-                        dataSource.CopyTo(fileStreumDestination);
-                        fileStreumDestination.Flush();
-                        dataSource.Close();
-                        fileStreumDestination.Close();
+                        if (dataSource != null)
+                        {
+                            using (FileStream fileStreumDestination = new FileStream(destFile, FileMode.Create))
+                            {
+                                dataSource.CopyTo(fileStreumDestination);
+                                fileStreumDestination.Flush();
+                                dataSource.Close();
+                                fileStreumDestination.Close();
+                            }
+                        }
                     }
                 }
             }
             catch (Exception ex)
             {
-                // One failing file stops the rest, and the caller gets no signal beyond this log
-                // entry.
+                // One failing file stops the rest; the error is logged and passed on to the caller.
                 Logging.WriteToLog(LogType.INFO, MethodBase.GetCurrentMethod().DeclaringType.Name,
              MethodBase.GetCurrentMethod().Name, ex.Message);
+                throw;
             }
         }
         #endregion

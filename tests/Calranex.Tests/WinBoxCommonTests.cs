@@ -44,6 +44,16 @@ namespace Calranex.Tests
                 bool written = WinBoxCommon.UpdateFile(new MemoryStream(Encoding.UTF8.GetBytes("new content")), root + "backup/app.txt");
                 bool none = WinBoxCommon.UpdateFile(null, root + "missing.txt");
                 WinBoxCommon.MoveFiles(root + "backup", root + "restored/");
+                string failure = "none";
+                try
+                {
+                    WinBoxCommon.MoveFiles(root + "absent", root + "restored/");
+                }
+                catch (IOException e)
+                {
+                    failure = e.GetType().Name;
+                }
+
                 return new[]
                 {
                     written.ToString(),
@@ -51,11 +61,13 @@ namespace Calranex.Tests
                     File.Exists(root + "missing.txt").ToString(),
                     File.ReadAllText(root + "restored/app.txt"),
                     File.Exists(root + "backup/app.txt").ToString(),
+                    failure,
                 };
             }, folder);
             Directory.Delete(folder, true);
 
-            Assert.Equal(new[] { "True", "False", "False", "new content", "True" }, result);
+            // A failed copy reaches the caller instead of passing for a finished one.
+            Assert.Equal(new[] { "True", "False", "False", "new content", "True", "DirectoryNotFoundException" }, result);
         }
 
         [Fact]
