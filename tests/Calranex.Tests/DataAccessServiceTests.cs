@@ -1,5 +1,7 @@
 namespace Calranex.Tests
 {
+    using System.Configuration;
+    using System.Data.SqlClient;
     using System.Linq;
     using System.Xml.Linq;
     using ValriRex;
@@ -40,11 +42,14 @@ namespace Calranex.Tests
             string[] result = Sandbox.Database.Run(() =>
             {
                 var service = new DataAccessService();
-                return new[] { service.GetMenuHierarchy(), service.GetProductDetials("101"), service.GetSearchDetails() };
+                var connection = new SqlConnection(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString);
+                string reopened = new IxteVia.SqlUtility(connection).XMLReadOperation(SpName.UspCalranexMenuDetails, new SqlCommand());
+                return new[] { service.GetMenuHierarchy(), service.GetProductDetials("101"), service.GetSearchDetails(), reopened };
             });
 
-            // SqlUtility logs the failure and returns null; search data has no database branch.
-            Assert.Equal(new string[] { null, null, string.Empty }, result);
+            // SqlUtility logs the failure and returns null, also when it reopens a connection it
+            // was given; search data has no database branch.
+            Assert.Equal(new string[] { null, null, string.Empty, null }, result);
         }
     }
 }

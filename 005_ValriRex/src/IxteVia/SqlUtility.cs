@@ -164,6 +164,7 @@ namespace IxteVia
                     catch (Exception ex)
                     {
                         iStat = 0;
+                        throw ex;
                     }
                 }
 
@@ -289,6 +290,7 @@ namespace IxteVia
                         output = output + reader[0];
                     }
                     // Output and return parameters are filled in only after the reader is closed.
+                    reader.Close();
                     affectedRows = Convert.ToInt32(objCmd.Parameters["@Return_Value"].Value);
                     objCmd.Dispose();
                     conClose();
@@ -298,6 +300,7 @@ namespace IxteVia
             {
                 Logging.WriteToLog(LogType.SEVERE, "TestCasesDao failed to connect " + commandText);
                 Logging.WriteToLog(LogType.SEVERE, "Exception : " + exError.Message);
+                conClose();
                 return MessageConstants.LocalDatabase;
             }
             return affectedRows.ToString();
