@@ -53,8 +53,8 @@ namespace AldeLio
                 this._productTitle.Text = tagobj.Title;
                 this._productDataList = new ObservableCollection<ProductData>();
                 this._menuItemTag = tagobj;
-                // Loaded can fire again if the control is re-added to the tree; the row list is
-                // cleared before each refill.
+                // Loaded can fire again if the control is re-added to the tree; the row list, link
+                // text and image strip are cleared before each refill.
                 this.Loaded += new RoutedEventHandler(ProductDetails_Loaded);
                 urlLink.Click += new RoutedEventHandler(urlLink_Click);
 
@@ -171,6 +171,7 @@ namespace AldeLio
                         this._dynamicGrid.ItemsSource = _productDataList;
 
                         //Adding the hyperlink URL.
+                        this.urlLink.Inlines.Clear();
                         this.urlLink.Inlines.Add(new InlineUIContainer()
                         {
                             Child = new TextBlock()
@@ -188,6 +189,7 @@ namespace AldeLio
                         this.urlLink.Tag = objproduct.ProductUrl;
 
                         //Load the Images.
+                        this._imageContainer.Children.Clear();
                         int imgIndex = 0;
                         foreach (Value value in objproduct.Images)
                         {
@@ -495,7 +497,7 @@ namespace AldeLio
                 foreach (var tag in _textBlockTag)
                 {
                     // 380 shrinks to 280, and 280 does not shrink further.
-                    if (tag.MaxWidth > 279)
+                    if (tag.MaxWidth > 280)
                     {
                         tag.MaxWidth = tag.MaxWidth - 100;
                     }

@@ -15,8 +15,8 @@ namespace LorveVio
         }
 
         /// <summary>
-        /// Used by Main. If building the panel throws, the window opens without content and arg
-        /// stays null.
+        /// Used by Main. If building the panel throws, the error is logged, the window opens without
+        /// content and arg stays null.
         /// </summary>
         public MainWindow(string[] args)
         {
@@ -31,7 +31,7 @@ namespace LorveVio
             }
             catch (System.Exception er)
             {
-          
+                IxteVia.Logging.WriteToLog(IxteVia.LogType.All, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, er.Message);
             }
 
         }
