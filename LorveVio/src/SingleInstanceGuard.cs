@@ -1,144 +1,75 @@
     using System;
-    using System.IO;
-    using System.IO.Pipes;
-    using System.Threading;
+
+    using Microsoft.Win32;
+
+    using System.Runtime.InteropServices;
+
+
+
 
 #region Second Insgtance Event arguments
 
-    public sealed partial class ArgumentsEventArgs
+    public sealed partial class ArgumentsEventArgs : EventArgs
     {
-        /// <summary>
-        /// Holds the arguments a later copy of the application was started with.
-        /// </summary>
-        public ArgumentsEventArgs(string[] args)
-        {
-            Args = args;
-        }
-
-        /// <summary>
-        /// Returns the arguments a later copy of the application was started with.
-        /// </summary>
-        public string[] GetCurrentCommandLineArgs()
-        {
-            return Args;
-        }
+        private string[] Args;
     }
     #endregion
 
 
 
     #region PreviousInstanceblocker
-    public sealed partial class SingleInstanceGuard
+    /// <summary>
+    /// Provides a method to detect whether there is already another instance running of the specified.
+    /// </summary>
+    public sealed partial class SingleInstanceGuard : IDisposable
     {
-        /// <summary>
-        /// Tells whether this copy created the mutex, so no other copy is running.
-        /// </summary>
-        public bool RunForFirstInstance()
-        {
-            return val;
-        }
+        
+        #region Members
+
+        private System.Threading.Mutex MyMutex;
+
+        private System.Guid ApplicationGuid = System.Guid.Empty;
+
+
+        private bool val;
 
         /// <summary>
-        /// Starts listening, on a background thread, for later copies of the application.
+        /// Generates an event when there is  an attempt to start a new instance of the application;
         /// </summary>
-        public void EnableRaisingEvents()
-        {
-            RegisterForNewInstanceEvents = true;
-            new Thread(Listen) { IsBackground = true }.Start();
-        }
+        public event EventHandler<ArgumentsEventArgs> NewInstanceDetected;
 
         /// <summary>
-        /// Sends this copy's arguments to the copy that is already running.
+        /// Indicates whether the application should raise the new instance event
         /// </summary>
-        public void SignalExistingInstance(string[] args)
-        {
-            using (NamedPipeClientStream client = new NamedPipeClientStream(".", ApplicationGuid.ToString(), PipeDirection.Out))
-            {
-                client.Connect(5000);
-                BinaryWriter writer = new BinaryWriter(client);
-                writer.Write(args.Length);
-                foreach (string arg in args)
-                {
-                    writer.Write(arg);
-                }
+        private bool RegisterForNewInstanceEvents = false;
+        #endregion
 
-                writer.Flush();
-            }
+
+        public SingleInstanceGuard(Guid appguID)
+        {
+
+            //Create the Global Unique Mutex for the Application
+
+            ApplicationGuid = appguID;
+            // Requests ownership on creation; val becomes true only if this call created the
+            // mutex, so no other copy holds the same GUID name. Without a Global\ prefix the name
+            // is per session.
+            MyMutex = new System.Threading.Mutex(true, appguID.ToString(), out val);
+
         }
 
-        /// <summary>
-        /// Raises NewInstanceDetected with the arguments of each copy that connects.
-        /// </summary>
-        private void Listen()
+        ~SingleInstanceGuard()
         {
-            while (RegisterForNewInstanceEvents)
-            {
-                using (NamedPipeServerStream server = new NamedPipeServerStream(ApplicationGuid.ToString(), PipeDirection.In))
-                {
-                    server.WaitForConnection();
-                    if (!RegisterForNewInstanceEvents)
-                    {
-                        return;
-                    }
-
-                    try
-                    {
-                        BinaryReader reader = new BinaryReader(server);
-                        string[] args = new string[reader.ReadInt32()];
-                        for (int i = 0; i < args.Length; i++)
-                        {
-                            args[i] = reader.ReadString();
-                        }
-
-                        EventHandler<ArgumentsEventArgs> handler = NewInstanceDetected;
-                        if (handler != null)
-                        {
-                            handler(this, new ArgumentsEventArgs(args));
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        // A copy that went away before it sent its arguments is logged and ignored.
-                        IxteVia.Logging.WriteToLog(IxteVia.LogType.SEVERE, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message);
-                    }
-                }
-            }
+            Dispose(false);
         }
 
-        /// <summary>
-        /// Stops listening and releases the mutex this copy owns.
-        /// </summary>
-        private void Dispose(bool disposing)
+        ///Dispose the object
+        public void Dispose()
         {
-            if (RegisterForNewInstanceEvents)
-            {
-                RegisterForNewInstanceEvents = false;
-
-                // Wakes the listener from its wait so that it ends.
-                try
-                {
-                    using (NamedPipeClientStream client = new NamedPipeClientStream(".", ApplicationGuid.ToString(), PipeDirection.Out))
-                    {
-                        client.Connect(1000);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    IxteVia.Logging.WriteToLog(IxteVia.LogType.SEVERE, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message);
-                }
-            }
-
-            if (MyMutex != null)
-            {
-                // Only the owning thread may release the mutex, and the finalizer's thread is not it.
-                if (disposing && val)
-                {
-                    MyMutex.ReleaseMutex();
-                }
-
-                MyMutex.Close();
-                MyMutex = null;
-            }
+            Dispose(true);
+            // The finalizer's Dispose(false) is no longer needed once disposed explicitly.
+            GC.SuppressFinalize(this);
         }
+
     }
     #endregion
