@@ -176,7 +176,7 @@ namespace AldeLio
                         {
                             Child = new TextBlock()
                             {
-                                Text = ((Model.ProductDetails)(objproduct)).ProductUrl,
+                                Text = objproduct.ProductUrl,
                                 VerticalAlignment = VerticalAlignment.Center,
                                 HorizontalAlignment = System.Windows.HorizontalAlignment.Left,
                             },

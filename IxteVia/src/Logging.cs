@@ -43,8 +43,7 @@ namespace IxteVia
                 // Messages ranked below LogSetting in LogType order are dropped. LogSetting must
                 // name a LogType member (case ignored); otherwise Enum.Parse throws and the empty
                 // catch drops every message.
-                bool tempVar = (LogType)Enum.Parse(typeof(LogType), logType.ToString(), true) < (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true);
-                if (tempVar)
+                if (logType < (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true))
                 {
                     return;
                 }
@@ -78,8 +77,7 @@ namespace IxteVia
                 // One shared file per UTC day, placed directly in the log folder.
                 string logFile = DateTime.UtcNow.ToString("dd-MM-yyyy") + ".txt";
 
-                bool tempVar = (LogType)Enum.Parse(typeof(LogType), logType.ToString(), true) < (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true);
-                if (tempVar)
+                if (logType < (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true))
                 {
                     return;
                 }

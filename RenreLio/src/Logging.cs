@@ -25,7 +25,7 @@ namespace RenreLio
 
                 string logFile = logType + "_" + className + "_" + methodName + "_" + Guid.NewGuid() + ".txt";
 
-                if ((LogType)Enum.Parse(typeof(LogType), logType.ToString(), true) >= (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true))
+                if (logType >= (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true))
                 {
                     if (!Directory.Exists(logsPath))
                         Directory.CreateDirectory(logsPath);
@@ -49,7 +49,7 @@ namespace RenreLio
                 string logsPath = rootDirectory;
                 string logFile = "CalranexUpdaterExecutionInfo.txt";
 
-                if ((LogType)Enum.Parse(typeof(LogType), logType.ToString(), true) >= (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true))
+                if (logType >= (LogType)Enum.Parse(typeof(LogType), WinBoxCommon.LogSetting, true))
                 {
                     if (!Directory.Exists(logsPath))
                         Directory.CreateDirectory(logsPath);

@@ -27,8 +27,7 @@ namespace RenreLio
             if (WinBoxCommon.DisableUpdates)
                 return;
 
-            bool isCalranexCentralAppClosed = IsCalranexCentralAppClosed();
-            if (isCalranexCentralAppClosed)
+            if (IsCalranexCentralAppClosed())
             {
                 TriggerUpdation();
             }
@@ -75,11 +74,9 @@ namespace RenreLio
 
         private void TriggerUpdation()
         {
-            bool result = false;
             if (WinBoxCommon.UpdateProcessSync)
             {
-                result = Update();
-                if (result)
+                if (Update())
                 {
                     UpdateClientVersionXMLFileContent();
                     DeleteServerVersionXml();
@@ -135,8 +132,7 @@ namespace RenreLio
 
         private void bgUpdater_DoWork(object sender, DoWorkEventArgs e)
         {
-            bool result = Update();
-            e.Result = result;
+            e.Result = Update();
         } // method end here 
         
         /// <summary>

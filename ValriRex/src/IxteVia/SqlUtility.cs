@@ -203,10 +203,7 @@ namespace IxteVia
         /// <returns>Returns Requested data's.</returns>
         public string XMLReadOperation(string commandText, SqlCommand objCmd)
         {
-            string strText = string.Empty;
-
-            strText = CallingSqlServer(commandText, objCmd);
-            return strText;
+            return CallingSqlServer(commandText, objCmd);
         }
 
         /// <summary>

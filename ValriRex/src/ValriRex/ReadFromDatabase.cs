@@ -20,22 +20,18 @@ namespace ValriRex
 
         public string GetMenuDetails()
         {
-            string output = string.Empty;
             SqlUtility Sql = new SqlUtility();
             // The input is empty, so GetSqlCommand adds no parameters and the procedure runs with
             // none, including no @OperationName.
-            output = Sql.XMLReadOperation(SpName.UspCalranexMenuDetails, GetSqlCommand(new SqlCommand(), "", "1"));
-            return output;
+            return Sql.XMLReadOperation(SpName.UspCalranexMenuDetails, GetSqlCommand(new SqlCommand(), "", "1"));
         }
 
         public string GetProductDetails(string productId)
         {
-            string output = string.Empty;
             SqlUtility Sql = new SqlUtility();
             // The productId is wrapped as <root><productId>…</productId></root> and sent with
             // operation name "2".
-            output = Sql.XMLReadOperation(SpName.UspCalranexProductDetails, GetSqlCommand(new SqlCommand(), GetCommonXmlString(productId),"2"));
-            return output;
+            return Sql.XMLReadOperation(SpName.UspCalranexProductDetails, GetSqlCommand(new SqlCommand(), GetCommonXmlString(productId),"2"));
         }
 
         private string GetCommonXmlString(string value)
@@ -73,7 +69,6 @@ namespace ValriRex
         public string GetSearchDetails()
         {
             var currentDir = AppDomain.CurrentDomain.BaseDirectory;
-            string searchResults = string.Empty;
             var xml = XDocument.Load(currentDir + Constants.searchPath);
             return xml.ToString();
         }
