@@ -204,7 +204,7 @@ namespace AldeLio
                                 imgIndex , objproduct
                             };
 
-                            Image imgAge = new Image()
+                            Image img = new Image()
                             {
                                 Source = bitmap,
                                 Margin = new Thickness(0, 0, 5, 0),
@@ -218,13 +218,13 @@ namespace AldeLio
 
                             // Load failures raise ImageFailed, whose handler does nothing, so the
                             // image simply stays blank.
-                            imgAge.ImageFailed += new EventHandler<ExceptionRoutedEventArgs>(ImageFailed);
-                            imgAge.MouseLeftButtonUp += new MouseButtonEventHandler(image_MouseLeftButtonUp);
-                            imgAge.MouseEnter += new MouseEventHandler(image_MouseEnter);
-                            imgAge.MouseLeave += new MouseEventHandler(image_MouseLeave);
+                            img.ImageFailed += new EventHandler<ExceptionRoutedEventArgs>(ImageFailed);
+                            img.MouseLeftButtonUp += new MouseButtonEventHandler(image_MouseLeftButtonUp);
+                            img.MouseEnter += new MouseEventHandler(image_MouseEnter);
+                            img.MouseLeave += new MouseEventHandler(image_MouseLeave);
 
                             //Add in stack panel.
-                            this._imageContainer.Children.Add(imgAge);
+                            this._imageContainer.Children.Add(img);
                             imgIndex++;
                         }
 
@@ -466,12 +466,12 @@ namespace AldeLio
         /// <summary>
         /// Resize Font in Content Board on Event Call from above.
         /// </summary>
-        /// <param name="ISMaximized">Maximization boolean flag.</param>
-        public void ResizeFonts(bool ISMaximized)
+        /// <param name="isMaximized">Maximization boolean flag.</param>
+        public void ResizeFonts(bool isMaximized)
         {
             // Sizes shift by 5 relative to their current value, so calls must alternate between
             // true and false. Example: title 20 goes to 25 and back to 20.
-            if (ISMaximized)
+            if (isMaximized)
             {
                 this._productTitle.FontSize = this._productTitle.FontSize + 5;
                 this._productDesc.FontSize = this._productDesc.FontSize + 5;

@@ -202,19 +202,19 @@ namespace IxteVia
         /// <param name="obj">Class object.</param>
         public static void InitializeObject(object obj)
         {
-            var pros = obj.GetType().GetProperties();
+            var properties = obj.GetType().GetProperties();
 
-            if (pros != null)
+            if (properties != null)
             {
-                foreach (var pro in pros)
+                foreach (var property in properties)
                 {
                     // Matching is on the type's short name with case ignored, so same-named types
                     // from any namespace also match.
-                    if (pro.PropertyType.Name.Equals(Constants.StringDataType, StringComparison.OrdinalIgnoreCase) ||
-                        pro.PropertyType.Name.Equals(Constants.StringArrayDataType, StringComparison.OrdinalIgnoreCase))
+                    if (property.PropertyType.Name.Equals(Constants.StringDataType, StringComparison.OrdinalIgnoreCase) ||
+                        property.PropertyType.Name.Equals(Constants.StringArrayDataType, StringComparison.OrdinalIgnoreCase))
                     {
                         // Throws if the property has no public setter; nothing here catches it.
-                        pro.SetValue(obj, string.Empty, null);
+                        property.SetValue(obj, string.Empty, null);
                     }
                 }
             }
@@ -347,16 +347,16 @@ namespace IxteVia
                             FileInfo fi = new FileInfo(filename);
                             string destFile = backupFolderName + @"\" + fi.Name;
 
-                            using (FileStream dataSource = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
+                            using (FileStream sourceStream = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
                             {
-                                if (dataSource != null)
+                                if (sourceStream != null)
                                 {
-                                    using (FileStream fileStreumDestination = new FileStream(destFile, FileMode.Create))
+                                    using (FileStream destinationStream = new FileStream(destFile, FileMode.Create))
                                     {
-                                        dataSource.CopyTo(fileStreumDestination);
-                                        fileStreumDestination.Flush();
-                                        dataSource.Close();
-                                        fileStreumDestination.Close();
+                                        sourceStream.CopyTo(destinationStream);
+                                        destinationStream.Flush();
+                                        sourceStream.Close();
+                                        destinationStream.Close();
                                     }
 
                                     Logging.WriteToLog(LogType.INFO, fi.Name + " file data copied");
@@ -441,16 +441,16 @@ namespace IxteVia
                     // one.
                     string destFile = destinationPath + fi.Name;
 
-                    using (FileStream dataSource = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
+                    using (FileStream sourceStream = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
                     {
-                        if (dataSource != null)
+                        if (sourceStream != null)
                         {
-                            using (FileStream fileStreumDestination = new FileStream(destFile, FileMode.Create))
+                            using (FileStream destinationStream = new FileStream(destFile, FileMode.Create))
                             {
-                                dataSource.CopyTo(fileStreumDestination);
-                                fileStreumDestination.Flush();
-                                dataSource.Close();
-                                fileStreumDestination.Close();
+                                sourceStream.CopyTo(destinationStream);
+                                destinationStream.Flush();
+                                sourceStream.Close();
+                                destinationStream.Close();
                             }
                         }
                     }

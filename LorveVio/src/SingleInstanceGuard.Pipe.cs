@@ -3,7 +3,7 @@
     using System.IO.Pipes;
     using System.Threading;
 
-#region Second Insgtance Event arguments
+#region Second Instance Event arguments
 
     public sealed partial class ArgumentsEventArgs
     {
@@ -35,7 +35,7 @@
         /// </summary>
         public bool RunForFirstInstance()
         {
-            return val;
+            return createdNew;
         }
 
         /// <summary>
@@ -131,7 +131,7 @@
             if (MyMutex != null)
             {
                 // Only the owning thread may release the mutex, and the finalizer's thread is not it.
-                if (disposing && val)
+                if (disposing && createdNew)
                 {
                     MyMutex.ReleaseMutex();
                 }

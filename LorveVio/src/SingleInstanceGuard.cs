@@ -7,7 +7,7 @@
 
 
 
-#region Second Insgtance Event arguments
+#region Second Instance Event arguments
 
     public sealed partial class ArgumentsEventArgs : EventArgs
     {
@@ -31,7 +31,7 @@
         private System.Guid ApplicationGuid = System.Guid.Empty;
 
 
-        private bool val;
+        private bool createdNew;
 
         /// <summary>
         /// Generates an event when there is  an attempt to start a new instance of the application;
@@ -51,10 +51,10 @@
             //Create the Global Unique Mutex for the Application
 
             ApplicationGuid = appguID;
-            // Requests ownership on creation; val becomes true only if this call created the
+            // Requests ownership on creation; createdNew becomes true only if this call created the
             // mutex, so no other copy holds the same GUID name. Without a Global\ prefix the name
             // is per session.
-            MyMutex = new System.Threading.Mutex(true, appguID.ToString(), out val);
+            MyMutex = new System.Threading.Mutex(true, appguID.ToString(), out createdNew);
 
         }
 

@@ -61,11 +61,11 @@ namespace RenreLio
             _logType = ConfigurationManager.AppSettings["Logging"];
             _wcfServiceUrl = ConfigurationManager.AppSettings["WcfServiceUrl"];
 
-            String disableEmailUpdatesValue = ConfigurationManager.AppSettings["DisableUpdates"];
+            String disableUpdatesValue = ConfigurationManager.AppSettings["DisableUpdates"];
             // A missing or empty value means false; any other text that Convert.ToBoolean cannot
             // parse, such as "yes", throws a FormatException, and because this runs from the
             // static constructor the type cannot be used afterwards.
-            _disableUpdates = (!String.IsNullOrEmpty(disableEmailUpdatesValue) && Convert.ToBoolean(disableEmailUpdatesValue));
+            _disableUpdates = (!String.IsNullOrEmpty(disableUpdatesValue) && Convert.ToBoolean(disableUpdatesValue));
 
             String updateProcessSync = ConfigurationManager.AppSettings["UpdateProcessSync"];
             _updateProcessSync = (!String.IsNullOrEmpty(updateProcessSync) && Convert.ToBoolean(updateProcessSync));
