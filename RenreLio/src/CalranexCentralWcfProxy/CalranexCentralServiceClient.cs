@@ -65,14 +65,3 @@ namespace RenreLio.CalranexCentralWcfProxy
         }
     }
 }
-
-
-namespace RenreLio
-{
-    /// <summary>
-    /// Interaction logic for App.xaml
-    /// </summary>
-    public partial class App : System.Windows.Application
-    {
-    }
-}
