@@ -45,16 +45,16 @@
         #endregion
 
 
-        public SingleInstanceGuard(Guid appguID)
+        public SingleInstanceGuard(Guid appGuid)
         {
 
             //Create the Global Unique Mutex for the Application
 
-            ApplicationGuid = appguID;
+            ApplicationGuid = appGuid;
             // Requests ownership on creation; createdNew becomes true only if this call created the
             // mutex, so no other copy holds the same GUID name. Without a Global\ prefix the name
             // is per session.
-            MyMutex = new System.Threading.Mutex(true, appguID.ToString(), out createdNew);
+            MyMutex = new System.Threading.Mutex(true, appGuid.ToString(), out createdNew);
 
         }
 

@@ -13,7 +13,7 @@ namespace IxteVia.CalranexCentralWcfProxy
     public class CalranexCentralServiceClient : ClientBase<ICalranexCentralService>, ICalranexCentralService
     {
 
-        #region Constructure.
+        #region Constructors.
 
         public CalranexCentralServiceClient()
         {

@@ -74,12 +74,12 @@ namespace LorveVio
             try
             {
                 // A failed cast or start is swallowed so the exit still completes.
-                AldeLio.MainWindowPanel mnw = (AldeLio.MainWindowPanel)App.CurrentWindow.Content;
-                if (mnw != null && mnw.runAutoUpdater)
+                AldeLio.MainWindowPanel mainWindowPanel = (AldeLio.MainWindowPanel)App.CurrentWindow.Content;
+                if (mainWindowPanel != null && mainWindowPanel.runAutoUpdater)
                 {
                     // BaseDirectory ends with a separator, so updateExeName is relative to the
                     // program folder.
-                    System.Diagnostics.Process.Start(System.AppDomain.CurrentDomain.BaseDirectory + mnw.updateExeName);
+                    System.Diagnostics.Process.Start(System.AppDomain.CurrentDomain.BaseDirectory + mainWindowPanel.updateExeName);
                 }
             }
             catch(System.Exception er)
