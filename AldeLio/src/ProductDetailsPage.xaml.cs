@@ -35,9 +35,9 @@ namespace AldeLio
         private ControlFactory.MenuItemTag _menuItemTag = new ControlFactory.MenuItemTag();
 
         /// <summary>
-        /// Test Block for Tag small amount of Data.
+        /// Text blocks of the grid cells, whose MaxWidth ResizeFonts adjusts.
         /// </summary>
-        private List<TextBlock> _textBlockTag = new List<TextBlock>();
+        private List<TextBlock> _textBlocks = new List<TextBlock>();
 
         #endregion
 
@@ -477,13 +477,13 @@ namespace AldeLio
                 this._productDesc.FontSize = this._productDesc.FontSize + 5;
                 this._dynamicGrid.FontSize = this._dynamicGrid.FontSize + 5;
 
-                foreach (var tag in _textBlockTag)
+                foreach (var textBlock in _textBlocks)
                 {
                     // The bounds keep widths on the 280 and 380 pair set on load. 280 grows to
                     // 380, and 380 does not grow further.
-                    if (tag.MaxWidth < 380)
+                    if (textBlock.MaxWidth < 380)
                     {
-                        tag.MaxWidth = tag.MaxWidth + 100;
+                        textBlock.MaxWidth = textBlock.MaxWidth + 100;
                     }
                 }
             }
@@ -494,12 +494,12 @@ namespace AldeLio
                 this._productDesc.FontSize = this._productDesc.FontSize - 5;
                 this._dynamicGrid.FontSize = this._dynamicGrid.FontSize - 5;
 
-                foreach (var tag in _textBlockTag)
+                foreach (var textBlock in _textBlocks)
                 {
                     // 380 shrinks to 280, and 280 does not shrink further.
-                    if (tag.MaxWidth > 280)
+                    if (textBlock.MaxWidth > 280)
                     {
-                        tag.MaxWidth = tag.MaxWidth - 100;
+                        textBlock.MaxWidth = textBlock.MaxWidth - 100;
                     }
                 }
             }
@@ -512,10 +512,10 @@ namespace AldeLio
         /// <param name="e">EventArgs</param>
         private void textBlock_Unloaded(object sender, RoutedEventArgs e)
         {
-            var tag = sender as TextBlock;
+            var textBlock = sender as TextBlock;
             // Only the Questions column wires this handler. Remove does nothing if the block is
             // absent.
-            this._textBlockTag.Remove(tag);
+            this._textBlocks.Remove(textBlock);
         }
 
         /// <summary>
@@ -525,9 +525,9 @@ namespace AldeLio
         /// <param name="e">EventArgs</param>
         private void textBlock_Loaded(object sender, RoutedEventArgs e)
         {
-            var tag = sender as TextBlock;
+            var textBlock = sender as TextBlock;
             // Each cell text block is registered so ResizeFonts can adjust its MaxWidth.
-            _textBlockTag.Add(tag);
+            _textBlocks.Add(textBlock);
 
             // Assumes the main window's content is a MainWindowPanel; otherwise the cast throws,
             // and there is no catch here.
@@ -536,13 +536,13 @@ namespace AldeLio
                 // Sets absolute values, 18 and 380 maximized or 13 and 280 otherwise, which
                 // ResizeFonts then shifts by 5 and 100.
                 this._dynamicGrid.FontSize = 18;
-                tag.MaxWidth = 380;
+                textBlock.MaxWidth = 380;
             }
 
             else if (!((MainWindowPanel)Application.Current.MainWindow.Content).IsMaximized)
             {
                 this._dynamicGrid.FontSize = 13;
-                tag.MaxWidth = 280;
+                textBlock.MaxWidth = 280;
             }
         }
 

@@ -172,9 +172,9 @@ namespace RenreLio
                 }
 
                 String[] files = Directory.GetFiles(sourcePath);
-                foreach (String file1 in files)
+                foreach (String filePath in files)
                 {
-                    FileInfo fi = new FileInfo(file1);
+                    FileInfo fi = new FileInfo(filePath);
                     // Existing files in the destination are overwritten because of
                     // FileMode.Create.
                     String destination = destinationPath + fi.Name;
@@ -253,9 +253,9 @@ namespace RenreLio
                         Directory.CreateDirectory(backupFolderName);
                         Logging.WriteToLog(LogType.INFO, backupFolderName + " directory created");
                     }
-                    foreach (var file1 in files)
+                    foreach (var filePath in files)
                     {
-                        FileInfo fi = new FileInfo(file1);
+                        FileInfo fi = new FileInfo(filePath);
                         if (!fi.Name.Equals(Constants.UpdaterExeName, StringComparison.CurrentCultureIgnoreCase)
                             && !fi.Name.Equals(Constants.UpdaterExeConfig, StringComparison.CurrentCultureIgnoreCase))
                         {

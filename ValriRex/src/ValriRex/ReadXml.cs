@@ -76,11 +76,11 @@ namespace ValriRex
         private string GetProductDetail(string productId, XDocument xml)
         {
             string value = string.Empty;
-            foreach (XElement xmlSubMenu in xml.Root.Elements("product"))
+            foreach (XElement productElement in xml.Root.Elements("product"))
             {
-                if ((xmlSubMenu.Attribute("productID") != null) && (xmlSubMenu.Attribute("productID").Value.Equals(productId)))
+                if ((productElement.Attribute("productID") != null) && (productElement.Attribute("productID").Value.Equals(productId)))
                 {
-                    value = xmlSubMenu.ToString();
+                    value = productElement.ToString();
                     break;
                 }
             }
