@@ -1,6 +1,3 @@
-using System;
-using System.Windows.Threading;
-
 namespace RenreLio
 {
     /// <summary>
